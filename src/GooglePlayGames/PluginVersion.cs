@@ -1,0 +1,11 @@
+namespace GooglePlayGames {
+	/// <summary>
+	/// Version constants for the Play Games plugin; the integer and the string name the same
+	/// release.
+	/// </summary>
+	public class PluginVersion {
+		public const int VersionInt = 2306;
+		public const string VersionString = "0.9.02";
+		public const long MinGmsCoreVersionCode = 4452000L;
+	}
+}
