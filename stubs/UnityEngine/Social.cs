@@ -1,0 +1,38 @@
+// Stand-in for Unity's Social API (not Unity itself): each call is handed to the active platform.
+using System;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine {
+	public static class Social {
+		public static ISocialPlatform Active { get; set; }
+
+		public static ILocalUser localUser {
+			get { return Active.localUser; }
+		}
+
+		public static void ReportScore (long score, string board, Action<bool> callback) {
+			Active.ReportScore (score, board, callback);
+		}
+
+		public static void ReportProgress (string achievementID, double progress, Action<bool> callback) {
+			Active.ReportProgress (achievementID, progress, callback);
+		}
+	}
+}
+
+namespace UnityEngine.SocialPlatforms {
+	public interface ISocialPlatform {
+		ILocalUser localUser { get; }
+		void ReportScore (long score, string board, Action<bool> callback);
+		void ReportProgress (string achievementID, double progress, Action<bool> callback);
+	}
+
+	public interface ILocalUser {
+		bool authenticated { get; }
+		void Authenticate (Action<bool> callback);
+	}
+}
+
+// Named by Back_Button, which uses nothing of it.
+namespace UnityEngine.SceneManagement {
+}
