@@ -27,10 +27,8 @@ public class Public_Script : MonoBehaviour {
 			return;
 		}
 
-		// Ad and analytics failures are swallowed so Play Games activation still runs.
+		// Analytics failures are swallowed so Play Games activation still runs.
 		try{
-			GetComponent<Banner> ().RequestBanner();
-
 			g.StartSession ();
 			g.DispatchHits ();
 			g.LogScreen ("Acronyms");
