@@ -1,5 +1,5 @@
 // Stand-in for the Play Games plugin (not Google's service): the player signs in on this machine,
-// and the scores and achievements are kept in memory.
+// the scores are kept in memory, and each achievement is written as a line.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -8,7 +8,6 @@ using UnityEngine.SocialPlatforms;
 namespace GooglePlayGames {
 	public class PlayGamesPlatform : ISocialPlatform {
 		Dictionary<string, long> best = new Dictionary<string, long> ();
-		Dictionary<string, double> achievements = new Dictionary<string, double> ();
 
 		public ILocalUser localUser { get; } = new LocalUser ();
 
@@ -25,7 +24,6 @@ namespace GooglePlayGames {
 		}
 
 		public void ReportProgress (string achievementID, double progress, Action<bool> callback) {
-			achievements[achievementID] = progress;
 			Debug.Log ("Achievement " + achievementID + ": " + progress + "%");
 			callback (true);
 		}
