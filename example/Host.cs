@@ -48,9 +48,11 @@ public static class Host {
 	}
 
 	static void Print () {
-		Console.WriteLine (Engine.HasQuit ? "quit" : "scene " + Engine.Scene);
-		if (Engine.HasQuit)
+		if (Engine.HasQuit) {
+			Console.WriteLine ("quit");
 			return;
+		}
+		Console.WriteLine ("scene " + Engine.Scene);
 		foreach (GameObject g in Engine.Active) {
 			if (g.GetComponent<Text> ())
 				Console.WriteLine (g.name + ": " + g.GetComponent<Text> ().text);
