@@ -35,8 +35,8 @@ public class Start_Game : MonoBehaviour {
 		level = dec(PlayerPrefs.GetString ("level", "0"));
 
 		TextAsset ta = (TextAsset)Resources.Load ("Acronyms");
-		// Strips CR so Windows line endings do not end up in the answer.
-		string text = ta.text.Replace("\r", string.Empty);
+		// Strips CR so Windows line endings do not end up in the answer, and a final newline.
+		string text = ta.text.Replace("\r", string.Empty).TrimEnd('\n');
 
 		// Scene 3 is loaded once the level passes the last line.
 		if (level >= text.Split ('\n').Length) {

@@ -119,6 +119,7 @@ public class GameTests {
 		Assert.Equal ("MQ##", PlayerPrefs.GetString ("level", "0"));
 	}
 
+	// The levels file ends with a newline, which is no level.
 	[Fact]
 	public void LastLevelAnsweredLoadsSceneThree () {
 		PlayerPrefs.SetString ("level", "MTE#");
