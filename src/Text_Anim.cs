@@ -10,6 +10,7 @@ public class Text_Anim : MonoBehaviour {
 	/// text.
 	/// </summary>
 	public void Show_Text (string text) {
+		StopAllCoroutines ();
 		i = 0;
 		gameObject.GetComponent<Text> ().text = string.Empty;
 		StartCoroutine (Anim (text));

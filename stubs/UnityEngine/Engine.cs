@@ -16,7 +16,7 @@ namespace UnityEngine {
 		internal static List<GameObject> objects = new List<GameObject> ();
 		internal static KeyCode? held;
 		internal static int loading = -1;
-		static List<(MonoBehaviour owner, IEnumerator routine, double at)> waiting = new List<(MonoBehaviour, IEnumerator, double)> ();
+		internal static List<(MonoBehaviour owner, IEnumerator routine, double at)> waiting = new List<(MonoBehaviour, IEnumerator, double)> ();
 		static double time;
 
 		// Active objects, the earliest made first.

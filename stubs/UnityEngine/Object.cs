@@ -94,6 +94,10 @@ namespace UnityEngine {
 		public void StartCoroutine (IEnumerator routine) {
 			Engine.Step (this, routine);
 		}
+
+		public void StopAllCoroutines () {
+			Engine.waiting.RemoveAll (w => w.owner == this);
+		}
 	}
 
 	public class WaitForSeconds {
