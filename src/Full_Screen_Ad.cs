@@ -25,6 +25,8 @@ public class  Full_Screen_Ad: MonoBehaviour {
 	{
         Debug.Log("fff");
         string adUnitId = "ca-app-pub-0000000000000000/0000000001";
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new GoogleMobileAds.Api.InterstitialAd(adUnitId);
         interstitial.AdLoaded += this.HandleAdLoaded;
 		interstitial.LoadAd (createAdRequest ());
