@@ -39,8 +39,8 @@ public class Panel_Buttons : MonoBehaviour {
 				string word = string.Empty;
 				int pos = 0;
 
-				// Random.Range excludes its integer max, so with one word this is always 0.
-				pos = UnityEngine.Random.Range(0, GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ').Length - 1);
+				// Random.Range excludes its integer max, so any word can be chosen.
+				pos = UnityEngine.Random.Range(0, GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ').Length);
 
 				word = GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ').GetValue(pos).ToString();
 
