@@ -47,8 +47,8 @@ namespace UnityEngine {
 			Run ("Start", c => Enabled (c) && !c.started && (c.started = true));
 			Run ("Update", c => Enabled (c) && c.started);
 			foreach (var w in waiting.Where (w => w.at <= time + 1e-6).ToList ()) {
-				waiting.Remove (w);
-				if (w.owner && w.owner.gameObject.activeInHierarchy)
+				// One stopped earlier in this frame is no longer waiting.
+				if (waiting.Remove (w) && w.owner && w.owner.gameObject.activeInHierarchy)
 					Step (w.owner, w.routine);
 			}
 			held = null;
