@@ -27,7 +27,7 @@ public class  Full_Screen_Ad: MonoBehaviour {
         string adUnitId = "ca-app-pub-0000000000000000/0000000001";
         if (interstitial != null)
             interstitial.Destroy();
-        interstitial = new GoogleMobileAds.Api.InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(adUnitId);
         interstitial.AdLoaded += this.HandleAdLoaded;
 		interstitial.LoadAd (createAdRequest ());
 	}

@@ -66,7 +66,7 @@ public class  IAP_Start: MonoBehaviour
 		} else {//COINS
 			// The Soomla currency balance already includes the pack, so it is copied over the
 			// saved coins.
-			PlayerPrefs.SetString ("Coins", enc(StoreInfo.Currencies [0].GetBalance ().ToString()).ToString ());
+			PlayerPrefs.SetString ("Coins", enc(StoreInfo.Currencies [0].GetBalance ().ToString()));
 		}
 		// The "Coins" text must be in the scene, or the success note is skipped.
 		GameObject.Find ("Coins").GetComponent<Text> ().text = dec(PlayerPrefs.GetString ("Coins","5")).ToString ();
@@ -90,10 +90,10 @@ public class  IAP_Start: MonoBehaviour
 		try {
 			// Market prices are present only after the store is set up, so the labels are filled
 			// here.
-			GameObject.Find ("Price1").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.NO_ADS.PurchaseType).MarketItem.MarketPriceAndCurrency.ToString ();
-			GameObject.Find ("Price2").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_20.PurchaseType).MarketItem.MarketPriceAndCurrency.ToString ();
-			GameObject.Find ("Price3").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_50.PurchaseType).MarketItem.MarketPriceAndCurrency.ToString ();
-			GameObject.Find ("Price4").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_110.PurchaseType).MarketItem.MarketPriceAndCurrency.ToString ();
+			GameObject.Find ("Price1").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.NO_ADS.PurchaseType).MarketItem.MarketPriceAndCurrency;
+			GameObject.Find ("Price2").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_20.PurchaseType).MarketItem.MarketPriceAndCurrency;
+			GameObject.Find ("Price3").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_50.PurchaseType).MarketItem.MarketPriceAndCurrency;
+			GameObject.Find ("Price4").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_110.PurchaseType).MarketItem.MarketPriceAndCurrency;
 		} catch {}
 		/**ADFREE CHECK**/
 		if (StoreInventory.GetItemBalance (IAP.NO_ADS.ItemId) == 1) {

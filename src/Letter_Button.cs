@@ -130,9 +130,9 @@ public class Letter_Button : MonoBehaviour {
 			Right.GetComponent<AudioSource>().Play();
 
 			G.GetComponent<Start_Game>().level ++;
-			PlayerPrefs.SetString("level", enc(G.GetComponent<Start_Game>().level.ToString()).ToString());
+			PlayerPrefs.SetString("level", enc(G.GetComponent<Start_Game>().level.ToString()));
 			// Each correct answer adds one coin, counting from the raw default of 5.
-			PlayerPrefs.SetString("Coins", enc((dec(PlayerPrefs.GetString("Coins", "5")) + 1).ToString().ToString()));
+			PlayerPrefs.SetString("Coins", enc((dec(PlayerPrefs.GetString("Coins", "5")) + 1).ToString()));
 
 			G.GetComponent<Start_Game>().load_word();
 		}else{

@@ -33,7 +33,7 @@ public class Panel_Buttons : MonoBehaviour {
 					return;
 				}
 
-				PlayerPrefs.SetString("Coins", enc((dec(PlayerPrefs.GetString("Coins", "5")) - 10).ToString()).ToString());
+				PlayerPrefs.SetString("Coins", enc((dec(PlayerPrefs.GetString("Coins", "5")) - 10).ToString()));
 				GameObject.Find("Coins").GetComponent<Text>().text = dec(PlayerPrefs.GetString("Coins", "5")).ToString();
 
 				string word = string.Empty;
@@ -42,17 +42,17 @@ public class Panel_Buttons : MonoBehaviour {
 				// Random.Range excludes its integer max, so any word can be chosen.
 				pos = UnityEngine.Random.Range(0, GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ').Length);
 
-				word = GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ').GetValue(pos).ToString();
+				word = GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ')[pos];
 
 				// If the chosen word is already typed, the next word is used, or the one before
 				// when there is no next word.
 				if(GameObject.Find("Word").GetComponent<Text>().text.Contains(word)){
 					pos ++;
 					try{
-						word = GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ').GetValue(pos).ToString();
+						word = GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ')[pos];
 					}catch{
 						pos -= 2;
-						word = GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ').GetValue(pos).ToString();
+						word = GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ')[pos];
 					}
 				}
 
@@ -69,11 +69,11 @@ public class Panel_Buttons : MonoBehaviour {
 			}
 		}else if (gameObject.name == "Skip_Button") {
 			if(dec(PlayerPrefs.GetString("Coins", "5")) >= 20){
-				PlayerPrefs.SetString("Coins", enc((dec(PlayerPrefs.GetString("Coins", "5")) - 20).ToString()).ToString());
+				PlayerPrefs.SetString("Coins", enc((dec(PlayerPrefs.GetString("Coins", "5")) - 20).ToString()));
 				GameObject.Find("Coins").GetComponent<Text>().text = dec(PlayerPrefs.GetString("Coins", "5")).ToString();
 
 				GameObject.Find("Main Camera").GetComponent<Start_Game>().level ++;
-				PlayerPrefs.SetString("level", enc(GameObject.Find("Main Camera").GetComponent<Start_Game>().level.ToString()).ToString());
+				PlayerPrefs.SetString("level", enc(GameObject.Find("Main Camera").GetComponent<Start_Game>().level.ToString()));
 				GameObject.Find("Main Camera").GetComponent<Start_Game>().load_word();
 
 				// The panel is closed only after the next word has loaded.

@@ -50,8 +50,8 @@ public class Start_Game : MonoBehaviour {
 
 		Achievements ();
 
-		Acronym = text.Split ('\n').GetValue (level).ToString ().Split ('|').GetValue (0).ToString ();
-		Answer = text.Split ('\n').GetValue (level).ToString ().Split ('|').GetValue (1).ToString ();
+		Acronym = text.Split ('\n')[level].Split ('|')[0];
+		Answer = text.Split ('\n')[level].Split ('|')[1];
 
 		GameObject.Find ("Acronym").GetComponent<Text_Anim> ().Show_Text (Acronym);
 		// The sprite name is the trimmed acronym under Resources/Images.
