@@ -4,19 +4,19 @@ using GoogleMobileAds.Api;
 
 public class  Full_Screen_Ad: MonoBehaviour {
 	InterstitialAd interstitial;
-	int i = 0;
+	int calls = 0;
 	int max = 30;
 
 	/// <summary>
 	/// Counts calls; an ad is requested after 30 at first, then every 50 to 99 calls.
 	/// </summary>
 	public void show_full_screen_ad() {
-		i++;
-		if (i >= max)
+		calls++;
+		if (calls >= max)
 						if (PlayerPrefs.GetInt ("adfree", 0) != 1 && PlayerPrefs.GetString ("adfree", "0") == "0") {
 							// The counter resets only when ads are allowed, so with ad removal the
 							// check runs on every call.
-							i = 0;
+							calls = 0;
 							max = UnityEngine.Random.Range (50, 100);
 							RequestInterstitial ();
 						}

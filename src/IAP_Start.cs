@@ -13,7 +13,7 @@ public class  IAP_Start: MonoBehaviour
     /// <summary>
     /// Frames left in the note fade-in; -1 means idle.
     /// </summary>
-    int ma;
+    int note_frames;
 	/// <summary>
 	/// Persists across scenes so the store listeners keep working.
 	/// </summary>
@@ -142,16 +142,16 @@ public class  IAP_Start: MonoBehaviour
 	void Update(){
         // Raises alpha by 0.05 each frame, so 100 frames take it from 0 to 5; the colour clamps it
         // at 1.
-        if (ma > 0)
+        if (note_frames > 0)
         {
-            ma -= 1;
+            note_frames -= 1;
             try{
-                Color cul = GameObject.Find("Note").GetComponent<Text>().color;
-                cul+= new Color(0, 0, 0, 0.05f);
-                GameObject.Find("Note").GetComponent<Text>().color = cul;
+                Color color = GameObject.Find("Note").GetComponent<Text>().color;
+                color+= new Color(0, 0, 0, 0.05f);
+                GameObject.Find("Note").GetComponent<Text>().color = color;
             }catch{}
-        }else if(ma==0){
-            ma = -1;
+        }else if(note_frames==0){
+            note_frames = -1;
             try{
                 GameObject.Find("Note").GetComponent<Text>().color = new Color(GameObject.Find("Note").GetComponent<Text>().color.r,
                     GameObject.Find("Note").GetComponent<Text>().color.g,GameObject.Find("Note").GetComponent<Text>().color.b,0);
@@ -163,7 +163,7 @@ public class  IAP_Start: MonoBehaviour
 	/// Restarts the fade with the new text.
 	/// </summary>
 	public void Show_Note(string message){
-        ma = 100;
+        note_frames = 100;
 		try{
 			GameObject.Find("Note").GetComponent<Text>().text = message;
 		}catch{}

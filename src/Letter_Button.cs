@@ -4,10 +4,10 @@ using System.Text;
 using UnityEngine.UI;
 
 public class Letter_Button : MonoBehaviour {
-	GameObject G;
+	GameObject Main_Camera;
 	GameObject Right;
 	GameObject Wrong;
-	string ns = string.Empty;
+	string new_text = string.Empty;
 
 	/// <summary>
 	/// Stored values are Base64 with '=' padding swapped for '#', e.g. "12" becomes "MTI=" and is
@@ -39,7 +39,7 @@ public class Letter_Button : MonoBehaviour {
 			Wrong.SetActive(false);
 		}
 
-		G = GameObject.Find ("Main Camera");
+		Main_Camera = GameObject.Find ("Main Camera");
 		gameObject.GetComponent<Button> ().onClick.AddListener (() => {
 			Clicked();
 		});
@@ -63,32 +63,32 @@ public class Letter_Button : MonoBehaviour {
 				// Stepping back onto a word separator skips its two spaces plus one more. For
 				// example, in "**  **" pos 4 becomes 1. At pos 0 the index is -1 and the catch
 				// swallows it.
-				if(word[G.GetComponent<Start_Game>().pos - 1].ToString() == " "){
-					G.GetComponent<Start_Game>().pos -= 2;
+				if(word[Main_Camera.GetComponent<Start_Game>().pos - 1].ToString() == " "){
+					Main_Camera.GetComponent<Start_Game>().pos -= 2;
 				}
 			}catch{
 			}
 
-			G.GetComponent<Start_Game>().pos -= 1;
+			Main_Camera.GetComponent<Start_Game>().pos -= 1;
 
-			if(G.GetComponent<Start_Game>().pos < 0){
-				G.GetComponent<Start_Game>().pos = 0;
+			if(Main_Camera.GetComponent<Start_Game>().pos < 0){
+				Main_Camera.GetComponent<Start_Game>().pos = 0;
 			}
 
 			// Typing in the last slot does not advance pos, so a filled last slot is cleared
 			// before the one before it.
-			if(G.GetComponent<Start_Game>().pos == word.Length - 2 & word[G.GetComponent<Start_Game>().pos + 1] != '*'){
-				G.GetComponent<Start_Game>().pos ++;
+			if(Main_Camera.GetComponent<Start_Game>().pos == word.Length - 2 & word[Main_Camera.GetComponent<Start_Game>().pos + 1] != '*'){
+				Main_Camera.GetComponent<Start_Game>().pos ++;
 			}
 
-			GameObject.Find ("Word").GetComponent<Text> ().text = Change_Letter(GameObject.Find ("Word").GetComponent<Text> ().text, G.GetComponent<Start_Game>().pos, "*");
+			GameObject.Find ("Word").GetComponent<Text> ().text = Change_Letter(GameObject.Find ("Word").GetComponent<Text> ().text, Main_Camera.GetComponent<Start_Game>().pos, "*");
 		}else if (gameObject.name == "Ok") {
 			Check();
 		}else if (gameObject.name == "Clear") {
-			G.GetComponent<Start_Game>().pos = 0;
+			Main_Camera.GetComponent<Start_Game>().pos = 0;
 			GameObject.Find ("Word").GetComponent<Text> ().text = string.Empty;
 
-			string[] s = G.GetComponent<Start_Game> ().Answer.Split (' ');
+			string[] s = Main_Camera.GetComponent<Start_Game> ().Answer.Split (' ');
 
 			foreach (string _s in s) {
 				for (int i = 0; i < _s.Length; i++) {
@@ -98,13 +98,13 @@ public class Letter_Button : MonoBehaviour {
 			}
 		} else {
 			// Letters skip over the two-space separator to the first slot of the next word.
-			if (word[G.GetComponent<Start_Game>().pos].ToString() == " "){
-				G.GetComponent<Start_Game>().pos += 2;
+			if (word[Main_Camera.GetComponent<Start_Game>().pos].ToString() == " "){
+				Main_Camera.GetComponent<Start_Game>().pos += 2;
 			}
-			GameObject.Find ("Word").GetComponent<Text> ().text = Change_Letter (GameObject.Find ("Word").GetComponent<Text> ().text, G.GetComponent<Start_Game>().pos, gameObject.name);
+			GameObject.Find ("Word").GetComponent<Text> ().text = Change_Letter (GameObject.Find ("Word").GetComponent<Text> ().text, Main_Camera.GetComponent<Start_Game>().pos, gameObject.name);
 
-			if(G.GetComponent<Start_Game>().pos != word.Length - 1){
-				G.GetComponent<Start_Game>().pos ++;
+			if(Main_Camera.GetComponent<Start_Game>().pos != word.Length - 1){
+				Main_Camera.GetComponent<Start_Game>().pos ++;
 			}
 		}
 	}
@@ -114,11 +114,11 @@ public class Letter_Button : MonoBehaviour {
 
 		// Latin capitals that look like Greek ones are mapped to the Greek letters, so lookalike
 		// answers compare equal to typed input.
-		string already = G.GetComponent<Start_Game> ().Answer.Replace (" ", string.Empty).Trim ().ToUpper().Replace("H", "Η").Replace("A", "Α").Replace("Y", "Υ").Replace("O", "Ο").Replace("E", "Ε").Replace("I", "Ι").Replace("T", "Τ").Replace("X", "Χ").Replace("P", "Ρ").Replace("K", "Κ").Replace("Z", "Ζ");
-		string new_ = GameObject.Find ("Word").GetComponent<Text> ().text.Replace (" ", string.Empty).Trim ().ToUpper ();
+		string answer = Main_Camera.GetComponent<Start_Game> ().Answer.Replace (" ", string.Empty).Trim ().ToUpper().Replace("H", "Η").Replace("A", "Α").Replace("Y", "Υ").Replace("O", "Ο").Replace("E", "Ε").Replace("I", "Ι").Replace("T", "Τ").Replace("X", "Χ").Replace("P", "Ρ").Replace("K", "Κ").Replace("Z", "Ζ");
+		string typed = GameObject.Find ("Word").GetComponent<Text> ().text.Replace (" ", string.Empty).Trim ().ToUpper ();
 
-		for (int i = 0; i < already.Length; i++) {
-			if (already [i] != new_ [i]) {
+		for (int i = 0; i < answer.Length; i++) {
+			if (answer [i] != typed [i]) {
 				wrong += 1;
 			}
 		}
@@ -129,12 +129,12 @@ public class Letter_Button : MonoBehaviour {
 			Right.GetComponent<Animator>().Play("Wrong", 0);
 			Right.GetComponent<AudioSource>().Play();
 
-			G.GetComponent<Start_Game>().level ++;
-			PlayerPrefs.SetString("level", enc(G.GetComponent<Start_Game>().level.ToString()));
+			Main_Camera.GetComponent<Start_Game>().level ++;
+			PlayerPrefs.SetString("level", enc(Main_Camera.GetComponent<Start_Game>().level.ToString()));
 			// Each correct answer adds one coin, counting from the raw default of 5.
 			PlayerPrefs.SetString("Coins", enc((dec(PlayerPrefs.GetString("Coins", "5")) + 1).ToString()));
 
-			G.GetComponent<Start_Game>().load_word();
+			Main_Camera.GetComponent<Start_Game>().load_word();
 		}else{
 			Wrong.SetActive(true);
 			Wrong.GetComponent<Animator>().Play("Wrong", 0);
@@ -147,20 +147,20 @@ public class Letter_Button : MonoBehaviour {
 	/// length.
 	/// </summary>
 	string Change_Letter(string Text, int Letter_Pos, string New_Letter){
-		ns = string.Empty;
+		new_text = string.Empty;
 
 		int c = 0;
 
 		foreach(char i in Text){
 			if(c == Letter_Pos){
-				ns += New_Letter;
+				new_text += New_Letter;
 			}else{
-				ns += i.ToString();
+				new_text += i.ToString();
 			}
 
 			c ++;
 		}
 
-		return ns;
+		return new_text;
 	}
 }
