@@ -36,13 +36,10 @@ public class Panel_Buttons : MonoBehaviour {
 				PlayerPrefs.SetString("Coins", enc((dec(PlayerPrefs.GetString("Coins", "5")) - 10).ToString()));
 				GameObject.Find("Coins").GetComponent<Text>().text = dec(PlayerPrefs.GetString("Coins", "5")).ToString();
 
-				string word = string.Empty;
-				int pos = 0;
-
 				// Random.Range excludes its integer max, so any word can be chosen.
-				pos = UnityEngine.Random.Range(0, GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ').Length);
+				int pos = UnityEngine.Random.Range(0, GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ').Length);
 
-				word = GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ')[pos];
+				string word = GameObject.Find("Main Camera").GetComponent<Start_Game>().Answer.Split(' ')[pos];
 
 				// If the chosen word is already typed, the next word is used, or the one before
 				// when there is no next word.

@@ -8,7 +8,6 @@ public class music_but : MonoBehaviour {
 		if (GameObject.Find ("Public_Script").GetComponent<AudioSource> ().isPlaying) {
 			gameObject.GetComponentInChildren<Text>().text = "Μουσική : ON";
 		}else{
-			gameObject.GetComponentInChildren<Text>().text = "Μουσική : ON";
 			gameObject.GetComponentInChildren<Text>().text = "Μουσική : OFF";
 		}
 
