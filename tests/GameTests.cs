@@ -1,4 +1,4 @@
-// Each job run as a player runs it: through the example's host, its scenes and typed commands.
+// Each part of the game run as a player runs it: through the example's host, its scenes and typed commands.
 using System;
 using System.IO;
 using System.Linq;
