@@ -90,10 +90,10 @@ public class  IAP_Start: MonoBehaviour
 		try {
 			// Market prices are present only after the store is set up, so the labels are filled
 			// here.
-			GameObject.Find ("Price1").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.NO_ADS.PurchaseType).MarketItem.MarketPriceAndCurrency;
-			GameObject.Find ("Price2").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_20.PurchaseType).MarketItem.MarketPriceAndCurrency;
-			GameObject.Find ("Price3").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_50.PurchaseType).MarketItem.MarketPriceAndCurrency;
-			GameObject.Find ("Price4").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_110.PurchaseType).MarketItem.MarketPriceAndCurrency;
+			GameObject.Find ("Price1").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.NO_ADS.PurchaseType).MarketItem.MarketPriceAndCurrency.ToString ();
+			GameObject.Find ("Price2").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_20.PurchaseType).MarketItem.MarketPriceAndCurrency.ToString ();
+			GameObject.Find ("Price3").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_50.PurchaseType).MarketItem.MarketPriceAndCurrency.ToString ();
+			GameObject.Find ("Price4").GetComponent<TextMesh> ().text = "Price : " + ((PurchaseWithMarket)IAP.Coins_110.PurchaseType).MarketItem.MarketPriceAndCurrency.ToString ();
 		} catch {}
 		/**ADFREE CHECK**/
 		if (StoreInventory.GetItemBalance (IAP.NO_ADS.ItemId) == 1) {
